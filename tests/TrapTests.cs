@@ -35,7 +35,7 @@ public class TrapTests : SceneTest
             arrow.gameObject.SendMessage("Update");
             Assert.Equal(direction, arrow.transform.position.x);
 
-            Assert.Equal("GameOver\n", Output(() => arrow.gameObject.SendMessage("OnCollisionEnter2D", Hit(player))));
+            Assert.Equal("GameOver", Output(() => arrow.gameObject.SendMessage("OnCollisionEnter2D", Hit(player))).Trim());
             Assert.True(arrow);
             arrow.gameObject.SendMessage("OnCollisionEnter2D", Hit(Make<Collider2D>()));
             Assert.False(arrow);
