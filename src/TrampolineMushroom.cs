@@ -24,6 +24,7 @@ public class TrampolineMushroom : MonoBehaviour
     {
         houba.sprite = Active;
         timer = true;
+        times = 0;
         TrampolineJump(collision);
 
     }

@@ -111,7 +111,7 @@ public class TrapTests : SceneTest
     }
 
     [Fact]
-    public void MushroomShowsActiveForHalfASecond()
+    public void MushroomShowsActiveForHalfASecondAfterTheLastTouch()
     {
         var mushroom = Make<TrampolineMushroom>();
         var sprite = mushroom.gameObject.AddComponent<SpriteRenderer>();
@@ -119,6 +119,8 @@ public class TrapTests : SceneTest
         Set(mushroom, "Active", active);
         Set(mushroom, "nonActive", nonActive);
         mushroom.gameObject.SendMessage("Start");
+        mushroom.gameObject.SendMessage("OnCollisionEnter2D", Hit(Make<Collider2D>()));
+        mushroom.gameObject.SendMessage("Update");
         mushroom.gameObject.SendMessage("OnCollisionEnter2D", Hit(Make<Collider2D>()));
         mushroom.gameObject.SendMessage("Update");
         Assert.Same(active, sprite.sprite);
