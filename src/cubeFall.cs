@@ -3,12 +3,12 @@ using UnityEngine;
 public class cubeFall : MonoBehaviour
 {
 
-    private Rigidbody2D rgb;
+    private Rigidbody2D rb;
     private AudioSource Audio;
     // Start is called before the first frame update
     void Start()
     {
-        rgb = GetComponent<Rigidbody2D>();
+        rb = GetComponent<Rigidbody2D>();
         Audio = GetComponent<AudioSource>();
     }
 
@@ -20,7 +20,7 @@ public class cubeFall : MonoBehaviour
     private void OnCollisionEnter2D(Collision2D collision)
     {
         // Plays the sound only when the body is moving upward at the moment of contact.
-        if (rgb.velocity.y > 0f)
+        if (rb.velocity.y > 0f)
         {
             Audio.Play();
         }
